@@ -1,0 +1,65 @@
+using UnityEngine;
+
+/// <summary>
+/// The one object that lives across scenes: the saved coins and sound settings, the picked track
+/// and car, and music and sound through AudioController.
+/// </summary>
+public class Main : MonoBehaviour {
+	private static Main sington;
+	// The cheapest next upgrade of the picked car, set by SelectMainCtrl.FreshCarData.
+	public static float newupgradecoin;
+	public int coins;
+	public bool isMuiscOn;
+	public bool isSoundOn;
+	public int nowLevel = 1;
+	public CarData nowCar;
+
+	public static Main Sington()
+	{
+		if(sington == null)
+		{
+			GameObject main = new GameObject("Main");
+			DontDestroyOnLoad(main);
+			sington = main.AddComponent<Main>();
+		}
+		return sington;
+	}
+
+	void Awake()
+	{
+		coins = PlayerPrefs.GetInt("coins", 0);
+		// Both are on until the player turns them off.
+		isMuiscOn = PlayerPrefs.GetInt("music", 1) == 1;
+		isSoundOn = PlayerPrefs.GetInt("sound", 1) == 1;
+	}
+
+	public void ChangeCoin(int value)
+	{
+		coins += value;
+		PlayerPrefs.SetInt("coins", coins);
+	}
+
+	public void SaveSetting()
+	{
+		PlayerPrefs.SetInt("music", isMuiscOn ? 1 : 0);
+		PlayerPrefs.SetInt("sound", isSoundOn ? 1 : 0);
+	}
+
+	public void PlayMusic(string name)
+	{
+		if(isMuiscOn)
+		{
+			AudioController.PlayMusic(name);
+		}
+	}
+
+	/// <summary>
+	/// With sound off the sound still plays, silent, so callers always get an AudioObject.
+	/// </summary>
+	public AudioObject PlaySound(string name, float volume = 1, float pitch = 1, float delay = 0, float startTime = 0)
+	{
+		AudioObject sound = AudioController.Play(name, isSoundOn ? volume : 0, delay, startTime);
+		sound.pitch = pitch;
+		return sound;
+	}
+}
