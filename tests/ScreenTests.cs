@@ -48,34 +48,54 @@ public class ScreenTests : Player
 	}
 
 	[Fact]
-	public void CoinsUnlockACarAndTheStoreIsOfferedWhenShort()
+	public void CoinsUnlockATrackAndACarAndTheStoreIsOfferedWhenShort()
 	{
 		ToSelect();
 		Run();
 		Run();
 		Assert.Equal(600, Coins);
-		Do("tap Car2\nframes 50\ntap Car2\nframes 2");
+		Do("tap Track2\nframes 50\ntap Track2\nframes 2");
 		Assert.Contains("spend 500 coins", Get<EasyFontTextMesh>("Info").Text);
-		Do("tap Yes\nframes 2");
-		Assert.Equal(100, Coins);
-		Assert.Equal(1, PlayerPrefs.GetInt("CarLock" + "Car2"));
-		Assert.False(Get<Renderer>("Car2Lock").enabled);
-		Assert.NotNull(GameObject.Find("specialsaleone(Clone)"));
-		// Play saves the picks, and the select screen brings them back.
-		Do("tap Play\nframes 110\nhit Head Ground 1\nframes 160");
-		Assert.Equal("SelectScene", Engine.scene);
-		Assert.Equal("Car2", Get<SelectSideCtrl>("Cars").nowtarget.name);
-		Do("tap Track2\nframes 50\ntap Track2\nframes 2\ntap No\nframes 2");
+		Do("tap No\nframes 2");
 		Assert.Null(GameObject.Find("Dialog(Clone)"));
 		Do("tap Track2\nframes 2");
 		GameObject first = GameObject.Find("Dialog(Clone)");
 		Do("tap Track2\nframes 2");
 		Assert.True(first == null && GameObject.Find("Dialog(Clone)") != null);
 		Do("tap Yes\nframes 2");
+		Assert.Equal(100, Coins);
+		Assert.Equal(1, PlayerPrefs.GetInt("LevelLock2"));
+		Assert.False(Get<Renderer>("Track2Lock").enabled);
+		Do("tap Car2\nframes 50\ntap Car2\nframes 2\ntap Yes\nframes 2");
 		Assert.Contains("Not enough coins", Get<EasyFontTextMesh>("Info").Text);
-		Assert.Equal(0, PlayerPrefs.GetInt("LevelLock2"));
 		Do("tap Yes\nframes 110");
 		Assert.Equal("StoreScene", Engine.scene);
+		// Play saves the picks, and the select screen brings them back.
+		Load("SelectScene");
+		Do("tap Track2\nframes 50");
+		Run();
+		Assert.Equal("Track2", Get<SelectSideCtrl>("Tracks").nowtarget.name);
+		int coins = Coins;
+		Do("tap Car2\nframes 50\ntap Car2\nframes 2\ntap Yes\nframes 2");
+		Assert.Equal(coins - 500, Coins);
+		Assert.Equal(1, PlayerPrefs.GetInt("CarLock" + "Car2"));
+		Assert.NotNull(GameObject.Find("specialsaleone(Clone)"));
+	}
+
+	[Fact]
+	public void AtMaxARowShowsMaxAndOpensNoDialog()
+	{
+		ToSelect();
+		for (int level = 1; level < 12; level++)
+		{
+			Run();
+			Do("tap Tires\nframes 2\ntap Yes\nframes 2");
+		}
+		Assert.Equal("12/12", Get<EasyFontTextMesh>("TiresLevel").Text);
+		Assert.Equal("  MAX", Get<EasyFontTextMesh>("TiresCost").Text);
+		Assert.Equal(0, Get<tk2dSprite>("TiresCoin").color.a);
+		Do("frames 30\ntap Tires\nframes 2");
+		Assert.Null(GameObject.Find("Dialog(Clone)"));
 	}
 
 	[Fact]
