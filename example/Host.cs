@@ -64,7 +64,7 @@ public static class Host
 				break;
 			case "enter":
 				if (!Engine.Trigger(Find(w[1]), Find(w[2])))
-					throw new Said("no contact: both need a collider that is on");
+					throw new Said("no contact: both need a collider that is on, and B a trigger");
 				break;
 			case "move":
 				Transform t = Find(w[1]).transform;

@@ -65,10 +65,10 @@ namespace UnityEngine
 			return true;
 		}
 
-		/// <summary>A enters B's trigger.</summary>
+		/// <summary>A enters B's trigger; false when either has no live collider or B's is no trigger.</summary>
 		public static bool Trigger(GameObject a, GameObject b)
 		{
-			if (!Solid(a) || !Solid(b))
+			if (!Solid(a) || !Solid(b) || !b.GetComponent<Collider2D>().isTrigger)
 				return false;
 			a.SendMessage("OnTriggerEnter2D", b.GetComponent<Collider2D>(), SendMessageOptions.DontRequireReceiver);
 			b.SendMessage("OnTriggerEnter2D", a.GetComponent<Collider2D>(), SendMessageOptions.DontRequireReceiver);
@@ -215,7 +215,7 @@ namespace UnityEngine
 		static GameObject CopyTree(GameObject g, Dictionary<Object, Object> map)
 		{
 			GameObject copy = new GameObject(g.name);
-			copy.layer = g.layer;
+			map[g] = copy;
 			map[g.transform] = copy.transform;
 			foreach (Component c in g.components)
 				if (!(c is Transform))
