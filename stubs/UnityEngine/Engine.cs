@@ -21,7 +21,7 @@ namespace UnityEngine
 		internal static readonly List<GameObject> objects = new List<GameObject>();
 		internal static readonly List<Invocation> invokes = new List<Invocation>();
 		internal static readonly List<Object> toDestroy = new List<Object>();
-		internal static List<GameObject> prefab;
+		internal static bool makingPrefab;
 		internal static bool building;
 		internal static double time;
 		static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
@@ -184,11 +184,11 @@ namespace UnityEngine
 			if (!prefabs.TryGetValue(name, out g) && prefabBuilders.ContainsKey(name))
 			{
 				bool wasBuilding = building;
-				prefab = new List<GameObject>();
+				makingPrefab = true;
 				building = true;
 				g = prefabs[name] = prefabBuilders[name]();
 				building = wasBuilding;
-				prefab = null;
+				makingPrefab = false;
 			}
 			return g;
 		}

@@ -2,7 +2,6 @@
 // Only the members the game's scripts call; the frame loop and scenes are in Engine.cs.
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -57,10 +56,8 @@ namespace UnityEngine
 		{
 			this.name = name;
 			transform = (Transform)Attach(new Transform());
-			if (Engine.prefab == null)
+			if (!Engine.makingPrefab)
 				Engine.objects.Add(this);
-			else
-				Engine.prefab.Add(this);
 		}
 
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
@@ -73,7 +70,7 @@ namespace UnityEngine
 			return c;
 		}
 
-		// At run time Awake runs at once; a scene or prefab being built wakes later.
+		// At run time Awake runs at once; a scene being built wakes after its builder, a prefab never.
 		public T AddComponent<T>() where T : Component, new()
 		{
 			T c = (T)Attach(new T());
