@@ -15,11 +15,12 @@ public static class Host
 
 	public static void Do(string line)
 	{
-		string[] w = line.Split('#')[0].Split(' ', StringSplitOptions.RemoveEmptyEntries);
+		// Missing words read as empty ones, which are then said to be no name or number.
+		string[] w = line.Split('#')[0].Split((char[])null, StringSplitOptions.RemoveEmptyEntries).Concat(new[] { "", "", "" }).ToArray();
 		string scene = Engine.scene;
 		try
 		{
-			if (w.Length > 0)
+			if (w[0] != "")
 				Command(w);
 		}
 		catch (Said said)
@@ -35,7 +36,7 @@ public static class Host
 		switch (w[0])
 		{
 			case "frames":
-				Frames(int.Parse(w[1]));
+				Frames((int)Number(w[1]));
 				break;
 			case "tap":
 				Tap(Find(w[1]));
@@ -84,7 +85,13 @@ public static class Host
 			Engine.Frame();
 	}
 
-	static float Number(string word) { return float.Parse(word, CultureInfo.InvariantCulture); }
+	static float Number(string word)
+	{
+		float number;
+		if (!float.TryParse(word, NumberStyles.Float, CultureInfo.InvariantCulture, out number))
+			throw new Said("not a number: " + word);
+		return number;
+	}
 
 	static GameObject Find(string name)
 	{
