@@ -79,7 +79,7 @@ public static class Host
 		}
 	}
 
-	public static void Frames(int count)
+	static void Frames(int count)
 	{
 		for (int i = 0; i < count; i++)
 			Engine.Frame();
