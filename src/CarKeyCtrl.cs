@@ -15,6 +15,10 @@ public class CarKeyCtrl : MonoBehaviour {
 		{
 			lanvozaCar.motoDir = 1;
 		}
+		if(Input.GetMouseButtonUp(0) && lanvozaCar.motoDir == 1)
+		{
+			lanvozaCar.motoDir = 0;
+		}
 		if(Input.GetKeyDown(KeyCode.UpArrow))
 		{
 			lanvozaCar.motoDir = 1;

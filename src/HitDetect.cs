@@ -5,14 +5,16 @@ using UnityEngine;
 /// </summary>
 public class HitDetect : MonoBehaviour {
 	public bool isHitGround;
+	int contacts;
 
 	void OnCollisionEnter2D(Collision2D coll)
 	{
+		contacts++;
 		isHitGround = true;
 	}
 
 	void OnCollisionExit2D(Collision2D coll)
 	{
-		isHitGround = false;
+		isHitGround = --contacts > 0;
 	}
 }

@@ -6,7 +6,8 @@ using UnityEngine;
 /// </summary>
 public class Main : MonoBehaviour {
 	private static Main sington;
-	// The cheapest next upgrade of the picked car, set by SelectMainCtrl.FreshCarData.
+	// The cheapest next upgrade of the picked car, set by SelectMainCtrl.FreshCarData;
+	// float.MaxValue when none is left.
 	public static float newupgradecoin;
 	public int coins;
 	public bool isMuiscOn;

@@ -283,8 +283,9 @@ public class SelectMainCtrl : MonoBehaviour {
         engine.levelbar.scale = new Vector3((float)nowcar.engineData / (float)nowcar.engine.Length, 1, 1);
         gearbox.levelbar.scale = new Vector3((float)nowcar.gearboxData / (float)nowcar.gearbox.Length, 1, 1);
 
-        // Tires set Main.newupgradecoin outright and the later rows only lower it. The tires block
-        // must stay first so the result is the cheapest next upgrade.
+        // Tires set Main.newupgradecoin outright, to float.MaxValue at MAX, and the later rows only
+        // lower it. The tires block must stay first so the result is the cheapest next upgrade, or
+        // float.MaxValue when every row is at MAX.
         if (nowcar.tires.Length != nowcar.tiresData)
         {
             Main.newupgradecoin = nowcar.tires[nowcar.tiresData].money;
@@ -294,6 +295,7 @@ public class SelectMainCtrl : MonoBehaviour {
         else
         {
             // At max level the cost reads MAX and the coin icon is hidden through alpha 0.
+            Main.newupgradecoin = float.MaxValue;
             tires.cost.Text = "  MAX";
             tires.coinsprite.color = new Color(1, 1, 1, 0);
         }

@@ -14,6 +14,8 @@ public class WheelTool : MonoBehaviour {
 	public float frequency = 5;
 	public bool hideDebug = true;
 	public int dir = 1;
+	// Colliders the wheel touches now; the flag clears when the last one is left.
+	int contacts;
 	/// <summary>
 	/// Collision contact alone sets isHitGround.
 	/// </summary>
@@ -28,13 +30,14 @@ public class WheelTool : MonoBehaviour {
 
 	}
 	void OnCollisionEnter2D(Collision2D coll) {
+		contacts++;
 		isHitGround = true;
 	}
 	
 	/// <summary>
-	/// Any single exit clears the flag, even if other contacts remain.
+	/// The flag clears only when no contact remains.
 	/// </summary>
 	void OnCollisionExit2D(Collision2D coll) {
-		isHitGround = false;
+		isHitGround = --contacts > 0;
 	}
 }

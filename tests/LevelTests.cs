@@ -58,8 +58,12 @@ public class LevelTests : Player
 		LANVOZACar test = Get<LANVOZACar>("Body");
 		Assert.Equal(-1, test.motoDir);
 		Assert.Equal(1, test.angleDir);
-		Do("up DownArrow\nclick");
+		Do("up DownArrow");
+		Engine.Mouse(0, true);
+		Engine.Frame();
 		Assert.Equal(1, test.motoDir);
+		Do("click");
+		Assert.Equal(0, test.motoDir);
 	}
 
 	[Fact]
