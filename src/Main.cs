@@ -57,10 +57,8 @@ public class Main : MonoBehaviour {
 	/// <summary>
 	/// With sound off the sound still plays, silent, so callers always get an AudioObject.
 	/// </summary>
-	public AudioObject PlaySound(string name, float volume = 1, float pitch = 1, float delay = 0, float startTime = 0)
+	public AudioObject PlaySound(string name)
 	{
-		AudioObject sound = AudioController.Play(name, isSoundOn ? volume : 0, delay, startTime);
-		sound.pitch = pitch;
-		return sound;
+		return AudioController.Play(name, isSoundOn ? 1 : 0);
 	}
 }

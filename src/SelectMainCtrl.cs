@@ -77,7 +77,7 @@ public class SelectMainCtrl : MonoBehaviour {
             // this purchase.
             nowcar.tiresData++;
             nowcar.SaveData();
-            Main.Sington().PlaySound("coin", 1f, 1, 0, 0);
+            Main.Sington().PlaySound("coin");
 
         }
         else
@@ -123,7 +123,7 @@ public class SelectMainCtrl : MonoBehaviour {
             Main.Sington().ChangeCoin(-(int)nowcar.suspension[nowcar.suspensionData].money);
             nowcar.suspensionData++;
             nowcar.SaveData();
-            Main.Sington().PlaySound("coin", 1f, 1, 0, 0);
+            Main.Sington().PlaySound("coin");
         }
         else
         {
@@ -168,7 +168,7 @@ public class SelectMainCtrl : MonoBehaviour {
             Main.Sington().ChangeCoin(-(int)nowcar.engine[nowcar.engineData].money);
             nowcar.engineData++;
             nowcar.SaveData();
-            Main.Sington().PlaySound("coin", 1f, 1, 0, 0);
+            Main.Sington().PlaySound("coin");
         }
         else
         {
@@ -213,7 +213,7 @@ public class SelectMainCtrl : MonoBehaviour {
             Main.Sington().ChangeCoin(-(int)nowcar.gearbox[nowcar.gearboxData].money);
             nowcar.gearboxData++;
             nowcar.SaveData();
-            Main.Sington().PlaySound("coin", 1f, 1, 0, 0);
+            Main.Sington().PlaySound("coin");
         }
         else
         {

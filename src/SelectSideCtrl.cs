@@ -184,13 +184,13 @@ public class SelectSideCtrl : MonoBehaviour {
             {
                 buttonlist[i].transform.Translate(0, buttonDis * buttonlist.Length, 0);
                 if(hassound)
-                    Main.Sington().PlaySound("side", 1f, 1, 0, 0);
+                    Main.Sington().PlaySound("side");
             }
             if (buttonlist[i].transform.position.y < maxDown)
             {
                 buttonlist[i].transform.Translate(0, -buttonDis * buttonlist.Length, 0);
                 if (hassound)
-                    Main.Sington().PlaySound("side", 1f, 1, 0, 0);
+                    Main.Sington().PlaySound("side");
             }
         }
     }

@@ -53,7 +53,7 @@ public class SideButton : MonoBehaviour {
             islock = 1;
             PlayerPrefs.SetInt("LevelLock" + level, islock);
             locksprite.renderer.enabled = false;
-            Main.Sington().PlaySound("coin", 1f, 1, 0, 0);
+            Main.Sington().PlaySound("coin");
 
         }
         else

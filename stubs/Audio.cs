@@ -10,7 +10,7 @@ public static class AudioController
 	public static AudioObject PlayMusic(string audioID)
 	{
 		StopMusic();
-		music = Play(audioID, 1, 0, 0);
+		music = Play(audioID, 1);
 		UnityEngine.Object.DontDestroyOnLoad(music);
 		return music;
 	}
@@ -27,7 +27,7 @@ public static class AudioController
 	/// <summary>The music that is playing.</summary>
 	public static bool IsPlaying(string audioID) { return music != null && music.audioID == audioID; }
 
-	public static AudioObject Play(string audioID, float volume, float delay, float startTime)
+	public static AudioObject Play(string audioID, float volume)
 	{
 		AudioObject sound = new GameObject(audioID).AddComponent<AudioObject>();
 		sound.audioID = audioID;
