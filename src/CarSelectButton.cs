@@ -6,7 +6,7 @@ public class CarSelectButton : MonoBehaviour {
 	public tk2dBaseSprite locksprite;
 	public CarData carData;
 	public int islock = 0;
-	public float coloevakue = 1;
+	public float colorvalue = 1;
 	public float scalevalue = 1;
 	public int level = 1;
 	// Use this for initialization
@@ -69,27 +69,27 @@ public class CarSelectButton : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		FreashColor();
+		FreshColor();
 	}
 	
-	void FreashColor()
+	void FreshColor()
 	{
 		// Brightness falls 0.3 per unit away from targetY and is clamped to 0.5 to 1. Scale falls
 		// 0.1 per unit with no clamp, so one unit gives colour 0.7 and scale 0.9.
-		coloevakue = 1 - Mathf.Abs(transform.position.y - selectCtrl.targetY) * 0.3f;
-		if(coloevakue < 0.5f)
+		colorvalue = 1 - Mathf.Abs(transform.position.y - selectCtrl.targetY) * 0.3f;
+		if(colorvalue < 0.5f)
 		{
-			coloevakue = 0.5f;
+			colorvalue = 0.5f;
 		}
-		if(coloevakue > 1)
+		if(colorvalue > 1)
 		{
-			coloevakue = 1;
+			colorvalue = 1;
 		}
 		scalevalue = 1 - Mathf.Abs(transform.position.y - selectCtrl.targetY) * 0.1f;
 		transform.localScale = new Vector3(scalevalue ,scalevalue,scalevalue );
 		for(int i = 0 ;i < spriteList.Length ; i++)
 		{
-			spriteList[i].color = new Color(coloevakue , coloevakue , coloevakue);
+			spriteList[i].color = new Color(colorvalue , colorvalue , colorvalue);
 		}
 	}
 }

@@ -10,7 +10,7 @@ public class Main : MonoBehaviour {
 	// float.MaxValue when none is left.
 	public static float newupgradecoin;
 	public int coins;
-	public bool isMuiscOn;
+	public bool isMusicOn;
 	public bool isSoundOn;
 	public int nowLevel = 1;
 	public CarData nowCar;
@@ -30,7 +30,7 @@ public class Main : MonoBehaviour {
 	{
 		coins = PlayerPrefs.GetInt("coins", 0);
 		// Both are on until the player turns them off.
-		isMuiscOn = PlayerPrefs.GetInt("music", 1) == 1;
+		isMusicOn = PlayerPrefs.GetInt("music", 1) == 1;
 		isSoundOn = PlayerPrefs.GetInt("sound", 1) == 1;
 	}
 
@@ -42,13 +42,13 @@ public class Main : MonoBehaviour {
 
 	public void SaveSetting()
 	{
-		PlayerPrefs.SetInt("music", isMuiscOn ? 1 : 0);
+		PlayerPrefs.SetInt("music", isMusicOn ? 1 : 0);
 		PlayerPrefs.SetInt("sound", isSoundOn ? 1 : 0);
 	}
 
 	public void PlayMusic(string name)
 	{
-		if(isMuiscOn)
+		if(isMusicOn)
 		{
 			AudioController.PlayMusic(name);
 		}

@@ -168,7 +168,7 @@ public class SelectSideCtrl : MonoBehaviour {
                 }
             }
         }
-        FreashButtonPosition();
+        FreshButtonPosition();
 	}
 
     /// <summary>
@@ -199,7 +199,7 @@ public class SelectSideCtrl : MonoBehaviour {
     /// Sets each button's x from the nearest pointList markers above and below its y, so the list
     /// follows a curved path.
     /// </summary>
-    void FreashButtonPosition()
+    void FreshButtonPosition()
     {
         for (int i = 0; i < buttonlist.Length; i++)
         {
@@ -244,8 +244,8 @@ public class SelectSideCtrl : MonoBehaviour {
                 // The ratio runs from 0 at the lower marker to 1 at the upper one. The denominator
                 // is always positive, because up is >= y and down is < y. For example, halfway
                 // between x 0 and x 4 gives x 2.
-                float angle = (button.position.y - downPos.y) / (upPos.y - downPos.y);
-                button.position = new Vector3(Mathf.Lerp(downPos.x, upPos.x, angle), button.position.y, button.position.z);
+                float ratio = (button.position.y - downPos.y) / (upPos.y - downPos.y);
+                button.position = new Vector3(Mathf.Lerp(downPos.x, upPos.x, ratio), button.position.y, button.position.z);
             }
 
             // Beyond the last marker x is held at that marker's x. With no markers x is left

@@ -16,7 +16,7 @@ public class Setting : MonoBehaviour {
             Main.Sington().PlayMusic("music");
         }
 
-        if (Main.Sington().isMuiscOn)
+        if (Main.Sington().isMusicOn)
         {
             musicButton.IsOn = true;
         }
@@ -43,16 +43,16 @@ public class Setting : MonoBehaviour {
     /// </summary>
     void OnMusic()
     {
-        if (Main.Sington().isMuiscOn)
+        if (Main.Sington().isMusicOn)
         {
-            Main.Sington().isMuiscOn = false;
+            Main.Sington().isMusicOn = false;
             Main.Sington().SaveSetting();
             AudioController.StopMusic();
 
         }
         else
         {
-            Main.Sington().isMuiscOn = true;
+            Main.Sington().isMusicOn = true;
             Main.Sington().SaveSetting();
             Main.Sington().PlayMusic("music");
 

@@ -11,7 +11,7 @@ public class SideButton : MonoBehaviour {
     public tk2dBaseSprite locksprite;
 
     public int islock;
-    public float coloevakue = 1;
+    public float colorvalue = 1;
     public float scalevalue = 1;
     public int level = 1;
     public int lockMoney = 10000;
@@ -70,25 +70,25 @@ public class SideButton : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-        FreashColor();
+        FreshColor();
 	}
 
-    void FreashColor()
+    void FreshColor()
     {
         // Brightness drops 0.9 per unit from targetY, clamped to 0.25–1, e.g. 0.5 units away gives
         // 0.55.
-        coloevakue = 1 - Mathf.Abs(transform.position.y - selectCtrl.targetY) * 0.9f;
-        if (coloevakue < 0.25f)
-            coloevakue = 0.25f;
-        if (coloevakue > 1)
-            coloevakue = 1;
+        colorvalue = 1 - Mathf.Abs(transform.position.y - selectCtrl.targetY) * 0.9f;
+        if (colorvalue < 0.25f)
+            colorvalue = 0.25f;
+        if (colorvalue > 1)
+            colorvalue = 1;
         // Scale is 1.15 at the centre and shrinks 0.1 per unit. It is not clamped.
         scalevalue = 1.15f - Mathf.Abs(transform.position.y - selectCtrl.targetY) * 0.1f;
         transform.localScale = new Vector3(scalevalue, scalevalue, scalevalue);
         
         for (int i = 0; i < spriteList.Length; i++)
         {
-            spriteList[i].color = new Color(coloevakue, coloevakue, coloevakue);
+            spriteList[i].color = new Color(colorvalue, colorvalue, colorvalue);
         }
     }
 
