@@ -49,25 +49,25 @@ public class CarData {
 		{
 		// Evenly spaced, so index 11 gives the max. Min 1 and max 12 give a step of 1, so tires[3]
 		// = 4.
-		float value = (maxtires-mintires)/11.0f; 
+		float step = (maxtires-mintires)/11.0f; 
 		for(int i = 0 ; i < tires.Length; i ++ )
 		{
-			tires[i].date = mintires+value*i;
+			tires[i].value = mintires+step*i;
 		}
-		value = (maxsuspension-minsuspension)/11.0f;
+		step = (maxsuspension-minsuspension)/11.0f;
 		for(int i = 0 ; i < suspension.Length; i ++ )
 		{
-			suspension[i].date = minsuspension+value*i;
+			suspension[i].value = minsuspension+step*i;
 		}
-		value = (maxgearbox-mingearbox)/11.0f;
+		step = (maxgearbox-mingearbox)/11.0f;
 		for(int i = 0 ; i < gearbox.Length; i ++ )
 		{
-			gearbox[i].date = mingearbox+value*i;
+			gearbox[i].value = mingearbox+step*i;
 		}
-		value = (maxengine-minengine)/11.0f;
+		step = (maxengine-minengine)/11.0f;
 		for(int i = 0 ; i < engine.Length; i ++ )
 		{
-			engine[i].date = minengine+value*i;
+			engine[i].value = minengine+step*i;
 		}
 		}
 		// A level with no saved key starts at 1.

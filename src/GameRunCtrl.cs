@@ -20,10 +20,10 @@ public class GameRunCtrl : MonoBehaviour {
 		CarData car = Main.Sington().nowCar;
 		if(car != null)
 		{
-			carCtrl.wheelFriction = car.tires[car.tiresData - 1].date;
-			carCtrl.wheelDamping = car.suspension[car.suspensionData - 1].date;
-			carCtrl.maxMotoForce = car.engine[car.engineData - 1].date;
-			carCtrl.motoSpeed = car.gearbox[car.gearboxData - 1].date;
+			carCtrl.wheelFriction = car.tires[car.tiresData - 1].value;
+			carCtrl.wheelDamping = car.suspension[car.suspensionData - 1].value;
+			carCtrl.maxMotoForce = car.engine[car.engineData - 1].value;
+			carCtrl.motoSpeed = car.gearbox[car.gearboxData - 1].value;
 		}
 	}
 

@@ -5,6 +5,6 @@ using UnityEngine;
 [System.Serializable]
 public class SingleData  {
 
-    public float date = 0;
+    public float value = 0;
     public float money = 0;
 }

@@ -17,8 +17,8 @@ public class CarDataTests
 		car.SaveData();
 		car.tiresData = 0;
 		car.LoadData();
-		Assert.Equal(4, car.tires[3].date, 3);
-		Assert.Equal(12, car.tires[11].date, 3);
+		Assert.Equal(4, car.tires[3].value, 3);
+		Assert.Equal(12, car.tires[11].value, 3);
 		Assert.Equal(4, car.tiresData);
 		car.carName = "Unsaved";
 		car.LoadData();

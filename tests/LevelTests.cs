@@ -166,8 +166,8 @@ public class LevelTests : Player
 		Run();
 		Do("tap Engine\nframes 2\ntap Yes\nframes 2\ntap Play\nframes 110");
 		ctrl = Get<CarCtrl>("Car");
-		Assert.Equal(Main.Sington().nowCar.engine[1].date, ctrl.maxMotoForce);
-		Assert.Equal(Main.Sington().nowCar.tires[0].date, Get<WheelTool>("WheelBack").collider2D.sharedMaterial.friction);
+		Assert.Equal(Main.Sington().nowCar.engine[1].value, ctrl.maxMotoForce);
+		Assert.Equal(Main.Sington().nowCar.tires[0].value, Get<WheelTool>("WheelBack").collider2D.sharedMaterial.friction);
 	}
 
 	[Fact]
