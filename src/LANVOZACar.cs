@@ -179,24 +179,23 @@ public class LANVOZACar : MonoBehaviour {
 	/// </summary>
 	void HitGroundDetect()
 	{
-		bool turehit = false;
+		bool wheelHit = false;
 		for(int i = 0 ; i < wheelToolList.Length ; i++)
 		{
 			if(wheelToolList[i].isHitGround)
 			{
-				turehit = true;
-				isHitGround = turehit;
+				wheelHit = true;
+				isHitGround = true;
 				hitTime = 0;
 				break;
 			}
 		}
-		if(!turehit)
+		if(!wheelHit)
 		{
 			hitTime ++;
 			if(hitTime > 30)
 			{
-				turehit = false;
-				isHitGround = turehit;
+				isHitGround = false;
 			}
 		}
 	}

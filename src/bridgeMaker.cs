@@ -13,28 +13,28 @@ public class bridgeMaker : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-        GameObject oldone = start;
+        GameObject previous = start;
         for (int i = 0; i < count; i++)
         {
             // All planks spawn at start's position. The bridge prefab needs a HingeJoint2D, and
             // every linked object needs a Rigidbody2D.
-            GameObject tmp = (GameObject)Instantiate(bridge, start.transform.position, Quaternion.Euler(0, 0, 0));
-            tmp.transform.parent = transform;
+            GameObject plank = (GameObject)Instantiate(bridge, start.transform.position, Quaternion.Euler(0, 0, 0));
+            plank.transform.parent = transform;
             if (i == 0)
             {
-                tmp.GetComponent<HingeJoint2D>().connectedBody = oldone.rigidbody2D;
-                tmp.GetComponent<HingeJoint2D>().connectedAnchor = new Vector2(0, 0);
+                plank.GetComponent<HingeJoint2D>().connectedBody = previous.rigidbody2D;
+                plank.GetComponent<HingeJoint2D>().connectedAnchor = new Vector2(0, 0);
             }
             else
             {
-                tmp.GetComponent<HingeJoint2D>().connectedBody = oldone.rigidbody2D;
+                plank.GetComponent<HingeJoint2D>().connectedBody = previous.rigidbody2D;
             }
             
 
-            oldone = tmp;
+            previous = plank;
         }
         // With count 0 the end hinges directly to start.
-        end.GetComponent<HingeJoint2D>().connectedBody = oldone.rigidbody2D;
+        end.GetComponent<HingeJoint2D>().connectedBody = previous.rigidbody2D;
 	}
 	
 	
