@@ -74,7 +74,7 @@ public class LANVOZACar : MonoBehaviour {
 			suspendOne.GetComponent<SliderJoint2D>().useLimits = true;
 			// Vector2.Angle is unsigned, so a suspend point on the right is mirrored. Local (1,0)
 			// gives 90, then 270; (-1,0) stays 90.
-			float offsetAngle = Vector2.Angle(new Vector3(0,1),tool.suspend.transform.localPosition );
+			float offsetAngle = Vector2.Angle(new Vector2(0,1),tool.suspend.transform.localPosition );
 			if(tool.suspend.transform.localPosition.x > 0)
 			{
 				offsetAngle = 360 - offsetAngle;

@@ -108,7 +108,7 @@ public class SelectMainCtrl : MonoBehaviour {
             Dialog.AddInfo(gameObject, "UPGRAD SUSPENION",
                 "Effect: contributing to the car's road\n-holding and keeping car occupants \nreasonably well isolated from road \nnoise, bumps, and vibrations.\n\nLevel: "
                 + nowcar.suspensionData + "/" + nowcar.suspension.Length
-                + "\n\nCost: " +nowcar. suspension[nowcar.suspensionData].money + " coins", "UpSuspension", false);
+                + "\n\nCost: " +nowcar.suspension[nowcar.suspensionData].money + " coins", "UpSuspension", false);
         }
     }
 
@@ -278,10 +278,10 @@ public class SelectMainCtrl : MonoBehaviour {
         gearbox.levelinfo.Text = nowcar.gearboxData + "/" + nowcar.gearbox.Length;
 
         // The bar width is the fraction bought, e.g. 3 of 5 gives an x scale of 0.6.
-        tires.levelbar.scale = new Vector3((float)nowcar.tiresData / (float)nowcar.tires.Length, 1, 1);
-        suspension.levelbar.scale = new Vector3((float)nowcar.suspensionData / (float)nowcar.suspension.Length, 1, 1);
-        engine.levelbar.scale = new Vector3((float)nowcar.engineData / (float)nowcar.engine.Length, 1, 1);
-        gearbox.levelbar.scale = new Vector3((float)nowcar.gearboxData / (float)nowcar.gearbox.Length, 1, 1);
+        tires.levelbar.scale = new Vector3((float)nowcar.tiresData / nowcar.tires.Length, 1, 1);
+        suspension.levelbar.scale = new Vector3((float)nowcar.suspensionData / nowcar.suspension.Length, 1, 1);
+        engine.levelbar.scale = new Vector3((float)nowcar.engineData / nowcar.engine.Length, 1, 1);
+        gearbox.levelbar.scale = new Vector3((float)nowcar.gearboxData / nowcar.gearbox.Length, 1, 1);
 
         // Tires set Main.newupgradecoin outright, to float.MaxValue at MAX, and the later rows only
         // lower it. The tires block must stay first so the result is the cheapest next upgrade, or

@@ -18,7 +18,7 @@ public class bridgeMaker : MonoBehaviour {
         {
             // All planks spawn at start's position. The bridge prefab needs a HingeJoint2D, and
             // every linked object needs a Rigidbody2D.
-            GameObject plank = (GameObject)Instantiate(bridge, start.transform.position, Quaternion.Euler(0, 0, 0));
+            GameObject plank = (GameObject)Instantiate(bridge, start.transform.position, Quaternion.identity);
             plank.transform.parent = transform;
             if (i == 0)
             {
